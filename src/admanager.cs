@@ -1,0 +1,55 @@
+using GoogleMobileAds.Api;
+using UnityEngine;
+
+/// <summary>
+/// Loads one interstitial at startup and reloads it after each show or failed load.
+/// </summary>
+public class admanager : MonoBehaviour {
+    public InterstitialAd interAd;
+
+    // Use this for initialization
+    private void Start () {
+        MobileAds.Initialize ("YOUR_ADMOB_APP_ID");
+        requestInter ();
+    }
+    /// <summary>
+    /// Destroys any previous interstitial before creating the next, so only one native ad object is
+    /// held at a time.
+    /// </summary>
+    private void requestInter () {
+        string adunit = "YOUR_INTERSTITIAL_AD_UNIT_ID";
+        if (interAd != null) {
+            interAd.Destroy ();
+        }
+        ///////////interstitial iniializing
+
+        interAd = new InterstitialAd (adunit);
+        ///////////interstitial iniializing
+        //interstitial events
+        interAd.OnAdFailedToLoad += HandleInterstitialFailedToLoad;
+        //interstitial events
+
+        AdRequest request = new AdRequest.Builder ().Build ();
+        interAd.LoadAd (request);
+    }
+
+    /// <summary>
+    /// Shows only a loaded ad and then immediately requests the next one, so later calls need no
+    /// separate load.
+    /// </summary>
+    public void displayinter () {
+        if (interAd.IsLoaded ()) {
+            interAd.Show ();
+            requestInter ();
+        } else {
+            print ("Interstitial is not ready yet");
+        }
+    }
+
+    /// <summary>
+    /// Retries at once on any load failure, with no delay or attempt limit.
+    /// </summary>
+    public void HandleInterstitialFailedToLoad (object sender, AdFailedToLoadEventArgs args) {
+        requestInter ();
+    }
+}

@@ -1,0 +1,82 @@
+using UnityEngine;
+
+/// <summary>
+/// Planet row that falls, wraps to the top with a new random planet, and speeds up over time.
+/// </summary>
+public class enemscrolling : MonoBehaviour
+{
+
+    public float speedvel = -1.5f;
+    Rigidbody2D mouvvelo;
+    public float respawn = 8;
+    public float death = -8;
+    public GameObject[] planets;
+    CircleCollider2D repeat;
+    float timeencrease;
+    public float speedrate = 0.1f;
+    int rand;
+    // Use this for initialization
+    void Start()
+    {
+
+        repatingplan();
+        mouvvelo = GetComponent<Rigidbody2D>();
+        mouvvelo.velocity = new Vector2(0, speedvel);
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        // Below y -8 the row jumps back to y 8.
+        if (transform.position.y < death)
+        {
+
+            repating();
+
+        }
+
+        // Every 4 seconds the speed grows by 0.1 downward; for example, -1.5 becomes -1.6.
+        timeencrease = timeencrease + Time.deltaTime;
+        if (timeencrease >= 4)
+        {
+
+            speedvel = speedvel - speedrate;
+            mouvvelo.velocity = new Vector2(0, speedvel);
+            timeencrease = 0;
+        }
+
+    }
+
+    void repating()
+    {
+        // Hides the previously chosen planet before choosing the next one.
+        planets[rand].SetActive(false);
+        repatingplan();
+        transform.position = new Vector2(transform.position.x, respawn);
+    }
+
+    public void repatingplan()
+    {
+
+        // Instantiate leaves a new copy in the scene each time; the prefab itself is also set
+        // active.
+        rand = Random.Range(0, planets.Length);
+        Instantiate(planets[rand], transform.position, Quaternion.identity);
+        planets[rand].SetActive(true);
+    }
+
+    /// <summary>
+    /// Reset used on restart: new planet and starting speed -1.5; the 4 s timer is not reset.
+    /// </summary>
+    public void ballstart()
+    {
+        planets[rand].SetActive(false);
+        rand = Random.Range(0, planets.Length);
+        Instantiate(planets[rand], transform.position, Quaternion.identity);
+        planets[rand].SetActive(true);
+        speedvel = -1.5f;
+        mouvvelo = GetComponent<Rigidbody2D>();
+        mouvvelo.velocity = new Vector2(0, speedvel);
+    }
+}

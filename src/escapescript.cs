@@ -1,0 +1,17 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty MonoBehaviour; it has no fields or logic.
+/// </summary>
+public class escapescript : MonoBehaviour {
+
+    // Use this for initialization
+    void Start () {
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+	}
+}

@@ -1,0 +1,30 @@
+using UnityEngine;
+
+/// <summary>
+/// Spawns a random object copy and also activates the source object.
+/// </summary>
+public class respawn : MonoBehaviour {
+
+    public GameObject[] objects;
+
+    int rand;
+
+	// Use this for initialization
+	void Start () {
+
+        randplanet();
+	}
+	
+	// Update is called once per frame
+	void Update () {
+
+	}
+
+    public void randplanet() {
+
+
+      rand = Random.Range(0, objects.Length);
+        Instantiate(objects[rand], transform.position, Quaternion.identity);
+        objects[rand].SetActive(true);
+    }
+}

@@ -1,0 +1,37 @@
+using UnityEngine;
+using TMPro;
+
+/// <summary>
+/// The score rises by 1 every 2 seconds of scaled time, so pausing stops it.
+/// </summary>
+public class timer : MonoBehaviour
+{
+
+    public TextMeshProUGUI renlatia;
+    public float score;
+    float time;
+    // Use this for initialization
+    void Start()
+    {
+        renlatia = GetComponent<TextMeshProUGUI>();
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+        time = time + Time.deltaTime;
+
+        // Leftover time past 2 s is dropped, so the score slowly falls behind real time.
+        if (time >= 2)
+        {
+
+            score = score + 1;
+            renlatia.text = "" + score;
+            time = 0;
+        }
+
+
+    }
+}
