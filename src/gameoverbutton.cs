@@ -2,13 +2,13 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 
 /// <summary>
-/// Loads scene index 1 from the game-over screen.
+/// Loads the menu (scene 0) from the game-over screen.
 /// </summary>
 public class gameoverbutton : MonoBehaviour
 {
 
     public void home()
     {
-        SceneManager.LoadScene(1);
+        SceneManager.LoadScene(0);
     }
 }
