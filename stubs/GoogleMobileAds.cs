@@ -26,9 +26,9 @@ namespace GoogleMobileAds.Api
 
     public enum AdPosition { Top, Bottom }
 
-    public class AdFailedToLoadEventArgs : EventArgs { public string Message; }
+    public class AdFailedToLoadEventArgs : EventArgs { }
 
-    public class Reward : EventArgs { public string Type = "coins"; public double Amount = 1; }
+    public class Reward : EventArgs { }
 
     /// <summary>What the three kinds of ad share: loading, the common events and showing.</summary>
     public abstract class Ad

@@ -215,11 +215,11 @@ namespace UnityEngine
         public static void Frame(Action click = null)
         {
             Time.deltaTime = Time.timeScale / 60;
-            foreach (MonoBehaviour b in Live()) if (Live(b)) b.Resume();
+            foreach (MonoBehaviour b in Behaviours()) if (Live(b)) b.Resume();
             Awaken();
-            foreach (MonoBehaviour b in Live()) if (!b.started && Live(b)) { b.started = true; Call(b, "Start"); }
+            foreach (MonoBehaviour b in Behaviours()) if (!b.started && Live(b)) { b.started = true; Call(b, "Start"); }
             Physics();
-            foreach (MonoBehaviour b in Live()) if (b.started && Live(b)) Call(b, "Update");
+            foreach (MonoBehaviour b in Behaviours()) if (b.started && Live(b)) Call(b, "Update");
             if (click != null) Try(click);
             Sweep();
             if (pendingScene is int index)
@@ -246,13 +246,13 @@ namespace UnityEngine
             }
         }
 
-        static List<MonoBehaviour> Live() => scene.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
+        static List<MonoBehaviour> Behaviours() => scene.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
         static bool Live(MonoBehaviour b) => !b.gameObject.gone && b.gameObject.activeInHierarchy;
         static GameObject Root(GameObject o) => o.transform.parent == null ? o : Root(o.transform.parent.gameObject);
 
         static void Awaken()
         {
-            foreach (MonoBehaviour b in Live()) if (!b.awoken && Live(b)) { b.awoken = true; Call(b, "Awake"); }
+            foreach (MonoBehaviour b in Behaviours()) if (!b.awoken && Live(b)) { b.awoken = true; Call(b, "Awake"); }
         }
 
         static void Call(MonoBehaviour b, string name, params object[] args)
