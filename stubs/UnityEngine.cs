@@ -278,12 +278,10 @@ namespace UnityEngine
         /// <summary>Moves each body by its velocity; circles that start to touch call OnCollisionEnter2D.</summary>
         static void Physics()
         {
-            foreach (GameObject o in scene.Where(o => o.activeInHierarchy).ToList())
+            foreach (Rigidbody2D body in Object.FindObjectsOfType<Rigidbody2D>())
             {
-                Rigidbody2D body = o.GetComponent<Rigidbody2D>();
-                if (body == null) continue;
-                Vector3 p = o.transform.position;
-                o.transform.position = new Vector3(p.x + body.velocity.x * Time.deltaTime, p.y + body.velocity.y * Time.deltaTime, p.z);
+                Vector3 p = body.transform.position;
+                body.transform.position = new Vector3(p.x + body.velocity.x * Time.deltaTime, p.y + body.velocity.y * Time.deltaTime, p.z);
             }
             CircleCollider2D[] circles = Object.FindObjectsOfType<CircleCollider2D>();
             var now = new HashSet<(CircleCollider2D, CircleCollider2D)>();
