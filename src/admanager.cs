@@ -2,7 +2,7 @@ using GoogleMobileAds.Api;
 using UnityEngine;
 
 /// <summary>
-/// Loads one interstitial at startup and reloads it after each show or failed load.
+/// Loads one interstitial at startup and reloads it after each closed show or failed load.
 /// </summary>
 public class admanager : MonoBehaviour {
     public InterstitialAd interAd;
@@ -27,6 +27,7 @@ public class admanager : MonoBehaviour {
         ///////////interstitial iniializing
         //interstitial events
         interAd.OnAdFailedToLoad += HandleInterstitialFailedToLoad;
+        interAd.OnAdClosed += HandleInterstitialClosed;
         //interstitial events
 
         AdRequest request = new AdRequest.Builder ().Build ();
@@ -34,13 +35,12 @@ public class admanager : MonoBehaviour {
     }
 
     /// <summary>
-    /// Shows only a loaded ad and then immediately requests the next one, so later calls need no
+    /// Shows only a loaded ad; the next one is requested when it closes, so later calls need no
     /// separate load.
     /// </summary>
     public void displayinter () {
         if (interAd.IsLoaded ()) {
             interAd.Show ();
-            requestInter ();
         } else {
             print ("Interstitial is not ready yet");
         }
@@ -50,6 +50,10 @@ public class admanager : MonoBehaviour {
     /// Retries at once on any load failure, with no delay or attempt limit.
     /// </summary>
     public void HandleInterstitialFailedToLoad (object sender, AdFailedToLoadEventArgs args) {
+        requestInter ();
+    }
+
+    public void HandleInterstitialClosed (object sender, System.EventArgs args) {
         requestInter ();
     }
 }

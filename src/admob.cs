@@ -95,14 +95,16 @@ public class admob : MonoBehaviour
     }
 
     /// <summary>
-    /// RewardBasedVideoAd.Instance is a singleton, so every call adds the handlers again to the
-    /// same object.
+    /// RewardBasedVideoAd.Instance is a singleton, so the handlers are added only on the first
+    /// call; later calls only load.
     /// </summary>
     public void CreateAndLoadRewardedAd()
     {
 
        string adUnitId="YOUR_REWARDED_AD_UNIT_ID";
 
+       if (this.rewardedAd == null)
+       {
        this.rewardedAd = RewardBasedVideoAd.Instance;
         
         // Called when an ad request has successfully loaded.
@@ -119,6 +121,7 @@ public class admob : MonoBehaviour
         this.rewardedAd.OnAdClosed += this.HandleRewardBasedVideoClosed;
         // Called when the ad click caused the user to leave the application.
         this.rewardedAd.OnAdLeavingApplication += this.HandleRewardBasedVideoLeftApplication;
+       }
 
         // Create an empty ad request.
         AdRequest request = new AdRequest.Builder().Build();
@@ -135,7 +138,6 @@ public class admob : MonoBehaviour
         if (this.interstitial.IsLoaded())
         {
             this.interstitial.Show();
-            this.RequestInterstitial();
         }
         else
         {
@@ -214,6 +216,8 @@ public class admob : MonoBehaviour
 
     public void HandleInterstitialClosed(object sender, EventArgs args)
     {
+        // The next interstitial is requested once the shown one is closed, not while it shows.
+        this.RequestInterstitial();
     }
 
     public void HandleInterstitialLeftApplication(object sender, EventArgs args)

@@ -11,8 +11,8 @@ public class allscript : MonoBehaviour {
         // The int overload of Range excludes the max, so the index is 0..Length-1; an empty array
         // throws.
         int rand = Random.Range(0, allplan.Length);
-        Instantiate(allplan[rand], transform.position, Quaternion.identity);
-        allplan[rand].SetActive(true);
+        GameObject planet = Instantiate(allplan[rand], transform.position, Quaternion.identity);
+        planet.SetActive(true);
 
     }
 	

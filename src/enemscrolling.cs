@@ -15,6 +15,7 @@ public class enemscrolling : MonoBehaviour
     float timeencrease;
     public float speedrate = 0.1f;
     int rand;
+    GameObject planetcopy;
     // Use this for initialization
     void Start()
     {
@@ -52,17 +53,21 @@ public class enemscrolling : MonoBehaviour
     {
         // Hides the previously chosen planet before choosing the next one.
         planets[rand].SetActive(false);
-        repatingplan();
         transform.position = new Vector2(transform.position.x, respawn);
+        repatingplan();
     }
 
     public void repatingplan()
     {
 
-        // Instantiate leaves a new copy in the scene each time; the prefab itself is also set
-        // active.
+        // Instantiate leaves a copy in the scene until the next pick destroys it; the prefab
+        // itself is also set active.
         rand = Random.Range(0, planets.Length);
-        Instantiate(planets[rand], transform.position, Quaternion.identity);
+        if (planetcopy != null)
+        {
+            Destroy(planetcopy);
+        }
+        planetcopy = Instantiate(planets[rand], transform.position, Quaternion.identity);
         planets[rand].SetActive(true);
     }
 
@@ -73,7 +78,11 @@ public class enemscrolling : MonoBehaviour
     {
         planets[rand].SetActive(false);
         rand = Random.Range(0, planets.Length);
-        Instantiate(planets[rand], transform.position, Quaternion.identity);
+        if (planetcopy != null)
+        {
+            Destroy(planetcopy);
+        }
+        planetcopy = Instantiate(planets[rand], transform.position, Quaternion.identity);
         planets[rand].SetActive(true);
         speedvel = -1.5f;
         mouvvelo = GetComponent<Rigidbody2D>();

@@ -121,8 +121,8 @@ public class infoscript : MonoBehaviour
     void Update()
     {
 
-        // GetKey is true every held frame, so the back coroutine can start several times in a row.
-        if (Application.platform == RuntimePlatform.Android && Input.GetKey(KeyCode.Escape))
+        // GetKeyDown is true only in the frame the key goes down, so a held key acts once.
+        if (Application.platform == RuntimePlatform.Android && Input.GetKeyDown(KeyCode.Escape))
         {
             if (infopage.activeSelf)
             {

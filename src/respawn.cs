@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Spawns a random object copy and also activates the source object.
+/// Spawns a random object copy and activates the copy.
 /// </summary>
 public class respawn : MonoBehaviour {
 
@@ -24,7 +24,7 @@ public class respawn : MonoBehaviour {
 
 
       rand = Random.Range(0, objects.Length);
-        Instantiate(objects[rand], transform.position, Quaternion.identity);
-        objects[rand].SetActive(true);
+        GameObject copy = Instantiate(objects[rand], transform.position, Quaternion.identity);
+        copy.SetActive(true);
     }
 }

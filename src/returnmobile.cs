@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 
 /// <summary>
-/// Android back button calls infoscript.back every frame the key is held.
+/// Android back button calls infoscript.back once each time the key is pressed.
 /// </summary>
 public class returnmobile : MonoBehaviour {
 
@@ -17,7 +17,7 @@ public class returnmobile : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-        if (Application.platform == RuntimePlatform.Android && Input.GetKey(KeyCode.Escape))
+        if (Application.platform == RuntimePlatform.Android && Input.GetKeyDown(KeyCode.Escape))
         {
             backbutt.back();
 

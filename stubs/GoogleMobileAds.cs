@@ -1,5 +1,6 @@
 // Stand-in for the Google Mobile Ads plug-in, which cannot run here: not its code and no ad service.
-// A request loads at once; Show prints which ad showed and raises its events; Destroy unloads.
+// A request loads at once; Show prints which ad showed and raises its events, and the player closes
+// it in the next frame; Destroy unloads, and prints a line when it takes a showing ad off the screen.
 using System;
 using UnityEngine;
 
@@ -34,11 +35,18 @@ namespace GoogleMobileAds.Api
     public abstract class Ad
     {
         bool loaded;
+        string showing;
         public event EventHandler<EventArgs> OnAdLoaded, OnAdOpening, OnAdClosed, OnAdLeavingApplication;
         public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
 
         public bool IsLoaded() => loaded;
-        public virtual void Destroy() => loaded = false;
+
+        public virtual void Destroy()
+        {
+            if (showing != null) Debug.Log("[ad] " + showing + " removed");
+            loaded = false;
+            showing = null;
+        }
 
         protected void Load()
         {
@@ -49,10 +57,16 @@ namespace GoogleMobileAds.Api
         protected void Present(string kind, Action whileOpen = null)
         {
             loaded = false;
+            showing = kind;
             Debug.Log("[ad] " + kind + " shows");
             OnAdOpening?.Invoke(this, EventArgs.Empty);
             whileOpen?.Invoke();
-            OnAdClosed?.Invoke(this, EventArgs.Empty);
+            Engine.nextFrame += () =>
+            {
+                if (showing == null) return;
+                showing = null;
+                OnAdClosed?.Invoke(this, EventArgs.Empty);
+            };
         }
     }
 

@@ -197,6 +197,8 @@ namespace UnityEngine
         internal static readonly List<GameObject> scene = new List<GameObject>();
         internal static readonly List<GameObject> doomed = new List<GameObject>();
         internal static int? pendingScene;
+        /// <summary>Runs at the start of the next frame, as an ad that the player closes.</summary>
+        internal static Action nextFrame;
         static HashSet<(CircleCollider2D, CircleCollider2D)> touching = new HashSet<(CircleCollider2D, CircleCollider2D)>();
         static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
 
@@ -207,6 +209,7 @@ namespace UnityEngine
             doomed.Clear();
             touching.Clear();
             pendingScene = null;
+            nextFrame = null;
             Time.timeScale = 1;
             Input.touch = Input.back = Application.quit = false;
         }
@@ -215,6 +218,9 @@ namespace UnityEngine
         public static void Frame(Action click = null)
         {
             Time.deltaTime = Time.timeScale / 60;
+            Action due = nextFrame;
+            nextFrame = null;
+            if (due != null) Try(due);
             foreach (MonoBehaviour b in Behaviours()) if (Live(b)) b.Resume();
             Awaken();
             foreach (MonoBehaviour b in Behaviours()) if (!b.started && Live(b)) { b.started = true; Call(b, "Start"); }
@@ -345,7 +351,6 @@ namespace UnityEngine
         public static bool touch, back;
         public static bool GetMouseButtonDown(int button) => button == 0 && touch;
         public static bool GetKeyDown(KeyCode key) => key == KeyCode.Escape && back;
-        public static bool GetKey(KeyCode key) => GetKeyDown(key);
     }
 
     public enum RuntimePlatform { LinuxPlayer, Android }

@@ -91,7 +91,9 @@ public class JobTests
         Start("info");
         infoscript menu = All<infoscript>()[0];
         Assert.True(menu.infobutt.GetBool("Out") && menu.galaxyanim.GetBool("Galaxyout"));
-        Assert.Contains("[ad] interstitial shows", Run("wait 0.35"));
+        string shown = Run("wait 0.35");
+        Assert.Contains("[ad] interstitial shows", shown);
+        Assert.DoesNotContain("[ad] interstitial removed", shown);
         Assert.True(Showing("info page"));
         Assert.False(Showing("main canvas") || Showing("menu buttons"));
         Run("return");
@@ -146,8 +148,9 @@ public class JobTests
     {
         StartGame();
         Assert.Single(All<randomui>()[0].gameui, ui => ui.activeSelf);
-        Assert.Contains(All<allscript>()[0].allplan, p => p.activeSelf);
-        Assert.Equal(6 + 1 + 3, Clones()); // a planet for each row, one more as row 3 wraps at once, three picks
+        Assert.DoesNotContain(All<allscript>()[0].allplan, p => p.activeSelf);
+        Assert.Equal(2, UnityEngine.Object.FindObjectsOfType<CircleCollider2D>().Count(c => c.gameObject.name.EndsWith("(Clone)"))); // allscript's and respawn's picks show
+        Assert.Equal(6 + 3, Clones()); // one planet copy for each row, though row 3 wraps at once, and three picks
         Balls(false);
         enemscrolling[] rows = All<enemscrolling>();
         Run("wait 4");
@@ -163,7 +166,7 @@ public class JobTests
         Run("wait 0.02");
         Assert.Equal(8, rows[0].transform.position.y);
         Assert.Single(rows[0].planets, p => p.activeSelf);
-        Assert.Equal(clones + 1, Clones());
+        Assert.Equal(clones, Clones());
     }
 
     [Fact]
@@ -238,7 +241,7 @@ public class JobTests
         Assert.True(Showing("game UI") && Showing("circles"));
         Assert.Equal(1, Time.timeScale);
         Assert.Contains("[ad] banner removed", output);
-        Assert.Equal(clones + 6 + 5, Clones());
+        Assert.Equal(clones + 5, Clones());
     }
 
     [Fact]
@@ -287,6 +290,7 @@ public class JobTests
             string output = Run("pause");
             Assert.Contains("[ad] banner shows", output);
             Assert.Equal(pause % 3 == 0, output.Contains("[ad] interstitial shows"));
+            Assert.DoesNotContain("[ad] interstitial removed", output);
             Assert.Equal(pause % 4 == 0, output.Contains("[ad] rewarded video shows"));
             Assert.Contains("[ad] banner removed", Run("resume"));
         }
