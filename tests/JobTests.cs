@@ -41,7 +41,8 @@ public class JobTests
     static T[] All<T>() where T : Component => UnityEngine.Object.FindObjectsOfType<T>(true);
     static bool Showing(string page) => Player.pages.Single(p => p.name == page).activeInHierarchy;
     static string Text(string name) => All<TextMeshProUGUI>().Single(t => t.gameObject.name == name).text;
-    static int Clones() => All<CircleCollider2D>().Count(c => c.gameObject.name.EndsWith("(Clone)"));
+    static int Clones(bool includeInactive = true) =>
+        UnityEngine.Object.FindObjectsOfType<CircleCollider2D>(includeInactive).Count(c => c.gameObject.name.EndsWith("(Clone)"));
 
     static void Balls(bool show)
     {
@@ -149,7 +150,7 @@ public class JobTests
         StartGame();
         Assert.Single(All<randomui>()[0].gameui, ui => ui.activeSelf);
         Assert.DoesNotContain(All<allscript>()[0].allplan, p => p.activeSelf);
-        Assert.Equal(2, UnityEngine.Object.FindObjectsOfType<CircleCollider2D>().Count(c => c.gameObject.name.EndsWith("(Clone)"))); // allscript's and respawn's picks show
+        Assert.Equal(2, Clones(includeInactive: false)); // allscript's and respawn's picks show
         Assert.Equal(6 + 3, Clones()); // one planet copy for each row, though row 3 wraps at once, and three picks
         Balls(false);
         enemscrolling[] rows = All<enemscrolling>();
