@@ -10,9 +10,11 @@ using Xunit;
 
 /// <summary>One test a job of ../shared/JOBS.md, then the rules they rest on, all through the program's
 /// own start, scenes and typed commands.</summary>
-public class JobTests
+public class JobTests : IDisposable
 {
     public JobTests() => PlayerPrefs.file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".prefs");
+
+    public void Dispose() => File.Delete(PlayerPrefs.file);
 
     /// <summary>Runs commands (after a new start of the program when asked) and returns what it printed.</summary>
     static string Run(bool start, params string[] commands)
