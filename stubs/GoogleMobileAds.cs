@@ -35,13 +35,13 @@ namespace GoogleMobileAds.Api
     public abstract class Ad
     {
         bool loaded;
-        string showing;
+        protected string showing;
         public event EventHandler<EventArgs> OnAdLoaded, OnAdOpening, OnAdClosed, OnAdLeavingApplication;
         public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
 
         public bool IsLoaded() => loaded;
 
-        public virtual void Destroy()
+        public void Destroy()
         {
             if (showing != null) Debug.Log("[ad] " + showing + " removed");
             loaded = false;
@@ -80,13 +80,8 @@ namespace GoogleMobileAds.Api
         public void LoadAd(AdRequest request)
         {
             Load();
+            showing = "banner";
             Debug.Log($"[ad] banner shows ({size.width}x{size.height}, {position})");
-        }
-
-        public override void Destroy()
-        {
-            if (IsLoaded()) Debug.Log("[ad] banner removed");
-            base.Destroy();
         }
     }
 
