@@ -40,11 +40,11 @@ public class JobTests : IDisposable
         Balls(false);
     }
 
-    static T[] All<T>() where T : Component => UnityEngine.Object.FindObjectsOfType<T>(true);
+    static T[] All<T>(bool includeInactive = true) where T : Component => UnityEngine.Object.FindObjectsOfType<T>(includeInactive);
     static bool Showing(string page) => Player.pages.Single(p => p.name == page).activeInHierarchy;
     static string Text(string name) => All<TextMeshProUGUI>().Single(t => t.gameObject.name == name).text;
     static int Clones(bool includeInactive = true) =>
-        UnityEngine.Object.FindObjectsOfType<CircleCollider2D>(includeInactive).Count(c => c.gameObject.name.EndsWith("(Clone)"));
+        All<CircleCollider2D>(includeInactive).Count(c => c.gameObject.name.EndsWith("(Clone)"));
 
     static void Balls(bool show)
     {
