@@ -18,7 +18,7 @@ public class restartscript : MonoBehaviour
     public GameObject planets6;
     public scrolling[] speed;
     public backscrolling[] planspeed;
-    int shwovideoad;
+    int showvideoad;
     int showinterad;
 
     public admob admanager;
@@ -32,17 +32,17 @@ public class restartscript : MonoBehaviour
             showinterad = 0;
         }
         // The first rewarded ad comes on the sixth restart, then every fifth after that.
-        if(shwovideoad==5){
+        if(showvideoad==5){
 
             admanager.ShowRewardedAd();
-            shwovideoad=0;
+            showvideoad=0;
         }
         mainrestart();
         gameover.SetActive(false);
         mainui.SetActive(true);
         Time.timeScale = 1;
         showinterad++;
-        shwovideoad++;
+        showvideoad++;
         // Removes the banner that ballcollision requested when the game ended.
         admanager.destroybannerad();
 
@@ -75,7 +75,7 @@ public class restartscript : MonoBehaviour
         maincircles.SetActive(true);
         maincircles.transform.rotation = Quaternion.identity;
         thetime.score = 0;
-        thetime.renlatia.GetComponent<TMPro.TextMeshProUGUI>().text =""+thetime.score;
+        thetime.renlatia.text =""+thetime.score;
 
     }
 }
