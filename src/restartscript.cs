@@ -75,7 +75,7 @@ public class restartscript : MonoBehaviour
         maincircles.SetActive(true);
         maincircles.transform.rotation = Quaternion.identity;
         thetime.score = 0;
-        thetime.renlatia.text =""+thetime.score;
+        thetime.scoretext.text =""+thetime.score;
 
     }
 }

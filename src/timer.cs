@@ -7,13 +7,13 @@ using TMPro;
 public class timer : MonoBehaviour
 {
 
-    public TextMeshProUGUI renlatia;
+    public TextMeshProUGUI scoretext;
     public float score;
     float time;
     // Use this for initialization
     void Start()
     {
-        renlatia = GetComponent<TextMeshProUGUI>();
+        scoretext = GetComponent<TextMeshProUGUI>();
 
     }
 
@@ -28,7 +28,7 @@ public class timer : MonoBehaviour
         {
 
             score = score + 1;
-            renlatia.text = "" + score;
+            scoretext.text = "" + score;
             time = 0;
         }
 
