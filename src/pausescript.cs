@@ -8,7 +8,7 @@ public class pausescript : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        renlatia();
+        pauseoutpage();
     }
 
     // Update is called once per frame
@@ -38,7 +38,7 @@ public class pausescript : MonoBehaviour
     /// <summary>
     /// Same check as Update, run once from Start.
     /// </summary>
-    public void renlatia()
+    public void pauseoutpage()
     {
 
 
