@@ -8,7 +8,7 @@ public class mainrotate : MonoBehaviour
 
     public AudioClip mouve;
     public float turnspeed;
-    bool rotate;
+    bool reversed;
     Vector2 startposition;
 
     // Use this for initialization
@@ -20,13 +20,13 @@ public class mainrotate : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (!rotate)
+        if (!reversed)
         {
             transform.Rotate(0f, 0f, turnspeed*Time.deltaTime);
 
             if (Input.GetMouseButtonDown(0))
             {
-                rotate = true;
+                reversed = true;
                 // A tap into reverse adds 0.2 and a tap back adds 0.3, so each full round trip
                 // adds 0.5 degrees/s.
                 turnspeed = turnspeed + 0.2f;
@@ -42,7 +42,7 @@ public class mainrotate : MonoBehaviour
 
             if (Input.GetMouseButtonDown(0))
             {
-                rotate = false;
+                reversed = false;
                 turnspeed = turnspeed + 0.3f;
                 AudioSource.PlayClipAtPoint(mouve, transform.position);
             }
