@@ -7,7 +7,7 @@ public class enemscrolling : MonoBehaviour
 {
 
     public float speedvel = -1.5f;
-    Rigidbody2D mouvvelo;
+    Rigidbody2D body;
     public float respawn = 8;
     public float death = -8;
     public GameObject[] planets;
@@ -21,8 +21,8 @@ public class enemscrolling : MonoBehaviour
     {
 
         repatingplan();
-        mouvvelo = GetComponent<Rigidbody2D>();
-        mouvvelo.velocity = new Vector2(0, speedvel);
+        body = GetComponent<Rigidbody2D>();
+        body.velocity = new Vector2(0, speedvel);
 
     }
 
@@ -43,7 +43,7 @@ public class enemscrolling : MonoBehaviour
         {
 
             speedvel = speedvel - speedrate;
-            mouvvelo.velocity = new Vector2(0, speedvel);
+            body.velocity = new Vector2(0, speedvel);
             timeencrease = 0;
         }
 
@@ -85,7 +85,7 @@ public class enemscrolling : MonoBehaviour
         planetcopy = Instantiate(planets[rand], transform.position, Quaternion.identity);
         planets[rand].SetActive(true);
         speedvel = -1.5f;
-        mouvvelo = GetComponent<Rigidbody2D>();
-        mouvvelo.velocity = new Vector2(0, speedvel);
+        body = GetComponent<Rigidbody2D>();
+        body.velocity = new Vector2(0, speedvel);
     }
 }
