@@ -4,15 +4,15 @@ using UnityEngine;
 /// Jumps the background up by three tile heights once it falls below -height, so three tiles loop.
 /// </summary>
 public class repeatback : MonoBehaviour {
-    BoxCollider2D backsh;
+    BoxCollider2D backcol;
     float backlength;
     // Use this for initialization
     void Start () {
 
-        backsh = GetComponent<BoxCollider2D>();
+        backcol = GetComponent<BoxCollider2D>();
 
 
-         backlength= backsh.size.y;
+         backlength= backcol.size.y;
 	}
 	
 	// Update is called once per frame
@@ -29,8 +29,8 @@ public class repeatback : MonoBehaviour {
     void repeat() {
 
         // Subtracting a negative y moves the tile up; for example, height 10 gives +30.
-        Vector2 transla= new Vector2(0, -backlength * 3);
-        transform.position = (Vector2)transform.position - transla;
+        Vector2 translation= new Vector2(0, -backlength * 3);
+        transform.position = (Vector2)transform.position - translation;
 
     }
 }
