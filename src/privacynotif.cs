@@ -19,7 +19,7 @@ public GameObject notifpage;
       if(PlayerPrefs.GetInt("check",0)==0)
         {
         
-           StartCoroutine(returnpolicy());
+           StartCoroutine(shownotifpage());
         }
     
     
@@ -38,7 +38,7 @@ public void accept(){
 public void privacyurl(){
 Application.OpenURL("https://privacy.example/policy");
 }
-IEnumerator returnpolicy(){
+IEnumerator shownotifpage(){
       // The short delay lets the scene settle before the page appears.
       yield return new WaitForSeconds(0.33f);
    notifpage.SetActive(true);
