@@ -12,12 +12,11 @@ public class highscore : MonoBehaviour {
 
     public void higherscore() {
 
-        float score = scroein.score;
         high = GetComponent<TextMeshProUGUI>();
 
 
         // Saves only if strictly greater, so a tie leaves the stored value unchanged.
-        if (score > PlayerPrefs.GetFloat("high score", 0))
+        if (scroein.score > PlayerPrefs.GetFloat("high score", 0))
         {
 
             PlayerPrefs.SetFloat("high score", scroein.score);
