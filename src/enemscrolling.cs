@@ -77,13 +77,7 @@ public class enemscrolling : MonoBehaviour
     public void ballstart()
     {
         planets[rand].SetActive(false);
-        rand = Random.Range(0, planets.Length);
-        if (planetcopy != null)
-        {
-            Destroy(planetcopy);
-        }
-        planetcopy = Instantiate(planets[rand], transform.position, Quaternion.identity);
-        planets[rand].SetActive(true);
+        repatingplan();
         speedvel = -1.5f;
         body = GetComponent<Rigidbody2D>();
         body.velocity = new Vector2(0, speedvel);
